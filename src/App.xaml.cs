@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace CalvoNex
+{
+  public partial class App : Application
+  {
+  }
+}
