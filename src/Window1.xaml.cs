@@ -8,11 +8,7 @@ namespace CalvoNex
 {
   public partial class Window1 : Window
   {
-    /// <summary>
-    /// Every note builds its own Random with the fixed seed 7, so each note's colour sequence is
-    /// the same on every run.
-    /// </summary>
-    Random random = new Random(7);
+    Random random = new Random();
     System.Windows.Forms.NotifyIcon notifyIcon;
 
     public Window1()
