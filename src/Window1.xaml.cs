@@ -33,9 +33,8 @@ namespace CalvoNex
       // Each note window owns a separate tray icon, so every open note adds one more icon to the
       // tray.
       notifyIcon = new System.Windows.Forms.NotifyIcon();
-      // The relative path is resolved against the current working directory; if note.ico is not
-      // found there, an exception is thrown while the window loads.
-      notifyIcon.Icon = new System.Drawing.Icon("note.ico", new System.Drawing.Size(64, 64));
+      // note.ico is loaded from the program's own folder, whatever the working directory.
+      notifyIcon.Icon = new System.Drawing.Icon(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "note.ico"), new System.Drawing.Size(64, 64));
       notifyIcon.BalloonTipIcon = System.Windows.Forms.ToolTipIcon.None;
       notifyIcon.BalloonTipText = "CalvoNex";
       notifyIcon.Visible = true;
@@ -148,13 +147,18 @@ namespace CalvoNex
       notifyIcon.ShowBalloonTip(1);
     }
 
+    private void Window_Closed(object sender, EventArgs e)
+    {
+      notifyIcon.Dispose();
+    }
+
     private void DeleteNote()
     {
       MessageBoxResult result = MessageBox.Show("Are you sure delete this note?", "Delete note", MessageBoxButton.YesNo, MessageBoxImage.Question);
       if (result == MessageBoxResult.Yes)
       {
-        // Disposing the icon removes it from the tray. A note that is closed without this step
-        // leaves its icon in the tray.
+        // Disposing the icon removes it from the tray; Window_Closed does the same for a note
+        // that is closed another way.
         Close();
         notifyIcon.Dispose();
       }
